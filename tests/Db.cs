@@ -28,5 +28,15 @@ namespace DAL.Tests
         {
             return Assert.Single(ds.Tables[0].Rows.Cast<DataRow>());
         }
+
+        public static DataRow Row(DataSet ds, string id)
+        {
+            return Assert.Single(ds.Tables[0].Rows.Cast<DataRow>(), r => r["id"].ToString().TrimEnd() == id);
+        }
+
+        public static string Text(DataRow row, string column)
+        {
+            return row[column].ToString().TrimEnd();
+        }
     }
 }
