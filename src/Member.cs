@@ -115,7 +115,7 @@ namespace DAL
         public void SmsAdd(string smscontent, string sjhm, string rq, string type)
         {
             StringBuilder str = new StringBuilder();
-            str.Append("insert into sms(messagecontent,rq,sjhm,type)values('");
+            str.Append("insert into sms(messagecontent,sjhm,rq,type)values('");
             str.Append(smscontent);
             str.Append("','");
             str.Append(sjhm);

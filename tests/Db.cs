@@ -31,7 +31,25 @@ namespace DAL.Tests
 
         public static DataRow Row(DataSet ds, string id)
         {
-            return Assert.Single(ds.Tables[0].Rows.Cast<DataRow>(), r => r["id"].ToString().TrimEnd() == id);
+            return Row(ds, r => Text(r, "id") == id);
+        }
+
+        public static DataRow Row(DataSet ds, Predicate<DataRow> match)
+        {
+            return Assert.Single(ds.Tables[0].Rows.Cast<DataRow>(), match);
+        }
+
+        //加一个会员：积分 hyjf，累计消费 0，卡内余额 100
+        public static void AddMember(string hykh, string hyxm, string klxmc, string kmc, string csrq, string jrrq, string hyjf = "0")
+        {
+            new Member().AddMember(hykh, hyxm, "", "男", csrq, "", "13800000000", "", "", "身份证", "", "", "", kmc,
+                hyjf, "0", "100", "0", "1", klxmc, jrrq);
+        }
+
+        //记一笔消费：折后金额、储值卡支付都等于 xfje
+        public static void AddXfxx(string id, string hykh, string xfje, string xfrq, string czy)
+        {
+            new Member().XfxxAdd(id, hykh, xfje, xfje, "", xfrq, 1, xfje, czy, "1", "", xfje, "0", xfje, "0", "0");
         }
 
         public static string Text(DataRow row, string column)
