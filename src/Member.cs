@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.OleDb;
 using System.Text;
 using System.Data.SqlClient;
 using DAL;
@@ -18,27 +20,29 @@ namespace DAL
         public DataSet GetSmsMemberBymore(string xm, string kh, string klxmc, string sr)
         {
             StringBuilder strSql = new StringBuilder();
-
+            List<OleDbParameter> parames = new List<OleDbParameter>();
             strSql.Append("select *from hyxx where 1=1");
             if (xm != "")
             {
-                strSql.Append(" and hyxm like '%" + xm + "%'");
+                strSql.Append(" and hyxm like ?");
+                parames.Add(SQLHelper.CreateParameter("hyxm", "%" + xm + "%"));
             }
             if (kh != "")
             {
-                strSql.Append(" and hykh like '%" + kh + "%'");
+                strSql.Append(" and hykh like ?");
+                parames.Add(SQLHelper.CreateParameter("hykh", "%" + kh + "%"));
             }
             if (klxmc != "所有类型")
             {
-                strSql.Append(" and klxmc='");
-                strSql.Append(klxmc);
-                strSql.Append("'");
+                strSql.Append(" and klxmc=?");
+                parames.Add(SQLHelper.CreateParameter("klxmc", klxmc));
             }
             if (sr != DateTime.Now.ToShortDateString())
             {
-                strSql.Append(" and csrq like '%" + sr + "%'");
+                strSql.Append(" and csrq like ?");
+                parames.Add(SQLHelper.CreateParameter("csrq", "%" + sr + "%"));
             }
-            return SQLHelper.GetDataSet(strSql.ToString(), "hyxx");
+            return SQLHelper.GetDataSet(strSql.ToString(), "hyxx", parames.ToArray());
         }
         public void SmsMemberAdd(string xm, string sjhm, string zjhm, string xb, string sr, string zw)
         {
@@ -165,55 +169,44 @@ namespace DAL
         public DataSet GetGlyBy(string id)
         {
             StringBuilder str = new StringBuilder();
-            str.Append("select *from gly as a left join qx as b on a.id=b.glyid where a.id='" + id + "'");
-            return SQLHelper.GetDataSet(str.ToString(), "gly");
+            str.Append("select *from gly as a left join qx as b on a.id=b.glyid where a.id=?");
+            return SQLHelper.GetDataSet(str.ToString(), "gly", new OleDbParameter[] { SQLHelper.CreateParameter("id", id) });
         }
         public void XfxxDelByHykh(string hykh)
         {
             StringBuilder str = new StringBuilder();
-            str.Append("delete from xfxx where hykh='" + hykh + "'");
-            SQLHelper.GetCommand(str.ToString());
+            str.Append("delete from xfxx where hykh=?");
+            SQLHelper.GetCommand(str.ToString(), new OleDbParameter[] { SQLHelper.CreateParameter("hykh", hykh) });
         }
         public void GlyAdd(string id, string glymc, string mm, string xm, string zw)
         {
             StringBuilder str = new StringBuilder();
-            str.Append("insert into gly(id,glymc,mm,xm,zw)values('");
-            str.Append(id);
-            str.Append("','");
-            str.Append(glymc);
-            str.Append("','");
-            str.Append(mm);
-            str.Append("','");
-            str.Append(xm);
-            str.Append("','");
-            str.Append(zw);
-            str.Append("')");
-            SQLHelper.GetCommand(str.ToString());
+            str.Append("insert into gly(id,glymc,mm,xm,zw)values(?,?,?,?,?)");
+            SQLHelper.GetCommand(str.ToString(), new OleDbParameter[] { SQLHelper.CreateParameter("id", id),
+                SQLHelper.CreateParameter("glymc", glymc), SQLHelper.CreateParameter("mm", mm),
+                SQLHelper.CreateParameter("xm", xm), SQLHelper.CreateParameter("zw", zw) });
         }
         public void GlyUpdate(string id, string glymc, string mm, string xm, string zw)
         {
             StringBuilder str = new StringBuilder();
-            str.Append("update gly set glymc='");
-            str.Append(glymc.Trim());
-            str.Append("',mm='");
-            str.Append(mm);
-            str.Append("',xm='");
-            str.Append(xm);
+            List<OleDbParameter> parames = new List<OleDbParameter>();
+            str.Append("update gly set glymc=?,mm=?,xm=?");
+            parames.Add(SQLHelper.CreateParameter("glymc", glymc.Trim()));
+            parames.Add(SQLHelper.CreateParameter("mm", mm));
+            parames.Add(SQLHelper.CreateParameter("xm", xm));
             if (zw != "")
             {
-                str.Append("',zw='");
-                str.Append(zw);
+                str.Append(",zw=?");
+                parames.Add(SQLHelper.CreateParameter("zw", zw));
             }
-            str.Append("' where id='");
-            str.Append(id + "'");
-            SQLHelper.GetCommand(str.ToString());
+            str.Append(" where id=?");
+            parames.Add(SQLHelper.CreateParameter("id", id));
+            SQLHelper.GetCommand(str.ToString(), parames.ToArray());
         }
         public void GlyQxAdd(string glyid, string zjxf, string scxf, string dhsp, string zjhy, string xghy, string schy, string hykxf, string hykgs, string hykqxgs, string hyksz, string spsz, string czysz)
         {
             StringBuilder str = new StringBuilder();
-            str.Append("insert into qx(glyid,zjxf,scxf,dhsp,zjhy,xghy,schy,hykxf,hykgs,hykqxgs,hyksz,spsz,czysz) values('");
-            str.Append(glyid);
-            str.Append("','");
+            str.Append("insert into qx(glyid,zjxf,scxf,dhsp,zjhy,xghy,schy,hykxf,hykgs,hykqxgs,hyksz,spsz,czysz) values(?,'");
             str.Append(zjxf);
             str.Append("','");
             str.Append(scxf);
@@ -238,7 +231,7 @@ namespace DAL
             str.Append("','");
             str.Append(czysz);
             str.Append("')");
-            SQLHelper.GetCommand(str.ToString());
+            SQLHelper.GetCommand(str.ToString(), new OleDbParameter[] { SQLHelper.CreateParameter("glyid", glyid) });
         }
         public void GlyQxUpdate(string glyid, string zjxf, string scxf, string dhsp, string zjhy, string xghy, string schy, string hykxf, string hykgs, string hykqxgs, string hyksz, string spsz, string czysz)
         {
@@ -267,17 +260,15 @@ namespace DAL
             str.Append(spsz);
             str.Append("',czysz='");
             str.Append(czysz);
-            str.Append("' where glyid='");
-            str.Append(glyid);
-            str.Append("'");
-            SQLHelper.GetCommand(str.ToString());
+            str.Append("' where glyid=?");
+            SQLHelper.GetCommand(str.ToString(), new OleDbParameter[] { SQLHelper.CreateParameter("glyid", glyid) });
         }
         public void GlyDel(string id)
         {
-            string str = "delete *from gly where id='" + id + "'";
-            SQLHelper.GetCommand(str);
-            string str1 = "delete *from qx where glyid='" + id + "'";
-            SQLHelper.GetCommand(str1);
+            string str = "delete *from gly where id=?";
+            SQLHelper.GetCommand(str, new OleDbParameter[] { SQLHelper.CreateParameter("id", id) });
+            string str1 = "delete *from qx where glyid=?";
+            SQLHelper.GetCommand(str1, new OleDbParameter[] { SQLHelper.CreateParameter("glyid", id) });
         }
         #endregion
         #region rz
@@ -289,15 +280,18 @@ namespace DAL
         public DataSet GetRZ(string key, string begintime, string endtime)
         {
             StringBuilder strSql = new StringBuilder();
-
+            List<OleDbParameter> parames = new List<OleDbParameter>();
             strSql.Append("select *from rz where 1=1");
-            strSql.Append(" and sj>='" + begintime + "'");
-            strSql.Append(" and sj<='" + endtime + "'");
+            strSql.Append(" and sj>=?");
+            strSql.Append(" and sj<=?");
+            parames.Add(SQLHelper.CreateParameter("begintime", begintime));
+            parames.Add(SQLHelper.CreateParameter("endtime", endtime));
             if (key != "")
             {
-                strSql.Append(" and rznr like'%" + key + "%'");
+                strSql.Append(" and rznr like ?");
+                parames.Add(SQLHelper.CreateParameter("rznr", "%" + key + "%"));
             }
-            return SQLHelper.GetDataSet(strSql.ToString(), "xfxx");
+            return SQLHelper.GetDataSet(strSql.ToString(), "xfxx", parames.ToArray());
         }
         #endregion
         #region
@@ -423,11 +417,8 @@ namespace DAL
         }
         public void UpdateHyjf(string hykh, string jf)
         {
-            string str = "update hyxx set hyjf=hyjf-'";
-            str += jf + "' where hykh='";
-            str += hykh;
-            str += "'";
-            SQLHelper.GetCommand(str);
+            string str = "update hyxx set hyjf=hyjf-? where hykh=?";
+            SQLHelper.GetCommand(str, new OleDbParameter[] { SQLHelper.CreateParameter("jf", jf), SQLHelper.CreateParameter("hykh", hykh) });
         }
         public void DhjlAdd(string hykh, string spbh, string sl, string dhjf, string dhrq)
         {
@@ -447,11 +438,11 @@ namespace DAL
         }
         public DataSet GetDhjl(string hykh)
         {
-            return SQLHelper.GetDataSet("select * from dhspjl as a,dhsp as b where hykh='" + hykh + "' and a.spbh=b.id", "dhsp");
+            return SQLHelper.GetDataSet("select * from dhspjl as a,dhsp as b where hykh=? and a.spbh=b.id", "dhsp", new OleDbParameter[] { SQLHelper.CreateParameter("hykh", hykh) });
         }
         public DataSet GetHyZzk(string hykh)
         {
-            return SQLHelper.GetDataSet("select * from hyczk where hykh='" + hykh + "'", "hyczk");
+            return SQLHelper.GetDataSet("select * from hyczk where hykh=?", "hyczk", new OleDbParameter[] { SQLHelper.CreateParameter("hykh", hykh) });
         }
         public DataSet GetGly()
         {
@@ -464,7 +455,7 @@ namespace DAL
         }
         public DataSet GetCardLx(string hykh)
         {
-            return SQLHelper.GetDataSet("select *from hyczk where hykh='" + hykh + "'", "hyxx");
+            return SQLHelper.GetDataSet("select *from hyczk where hykh=?", "hyxx", new OleDbParameter[] { SQLHelper.CreateParameter("hykh", hykh) });
         }
         public void AddMember(string hykh, string hyxm, string xmjm, string xb, string csrq, string dwzy, string yhdh,
             string gddh, string dzyj, string zjlx, string zjhm, string lxdz, string qtxx, string kmc,
@@ -497,8 +488,8 @@ namespace DAL
         }
         public void HyzkkDelete(string hykh)
         {
-            string str = "delete from hyzkk where hykh='" + hykh + "'";
-            SQLHelper.GetCommand(str);
+            string str = "delete from hyzkk where hykh=?";
+            SQLHelper.GetCommand(str, new OleDbParameter[] { SQLHelper.CreateParameter("hykh", hykh) });
         }
         public void HyzkkAdd(string hykh, string kid, string kzt, string khrq, string jf, string ljje, string zdsj,
             string bz, string jzzt, string jzrq)
@@ -518,8 +509,8 @@ namespace DAL
         }
         public void HyCzkDelete(string hykh)
         {
-            string str = "delete from hyczk where hykh='" + hykh + "'";
-            SQLHelper.GetCommand(str);
+            string str = "delete from hyczk where hykh=?";
+            SQLHelper.GetCommand(str, new OleDbParameter[] { SQLHelper.CreateParameter("hykh", hykh) });
         }
         public void HyCzkAdd(string hykh, string kid, string kzt, string khrq, string mm, string dqje, string jzrq, string zdsj)
         {
@@ -575,8 +566,8 @@ namespace DAL
 
         public void DeleteMember(string id)
         {
-            string str = "delete from hyxx where hykh='" + id + "'";
-            SQLHelper.GetCommand(str);
+            string str = "delete from hyxx where hykh=?";
+            SQLHelper.GetCommand(str, new OleDbParameter[] { SQLHelper.CreateParameter("hykh", id) });
         }
         public DataSet GetMemberByNoName(string num)
         {
@@ -586,10 +577,8 @@ namespace DAL
             str.Append("as b on a.hykh=b.hykh");
             if (num != "")
             {
-                str.Append(" where a.hykh='");
-                str.Append(num);
-                str.Append("'");
-                return SQLHelper.GetDataSet(str.ToString(), "hyxx");
+                str.Append(" where a.hykh=?");
+                return SQLHelper.GetDataSet(str.ToString(), "hyxx", new OleDbParameter[] { SQLHelper.CreateParameter("hykh", num) });
             }
             else
             {
@@ -600,16 +589,14 @@ namespace DAL
         public DataSet GetMemberById(string id)
         {
             StringBuilder str = new StringBuilder();
-            str.Append("select *from hyxx  where hykh='");
-            str.Append(id);
-            str.Append("'");
+            str.Append("select *from hyxx  where hykh=?");
 
-            return SQLHelper.GetDataSet(str.ToString(), "hyxx");
+            return SQLHelper.GetDataSet(str.ToString(), "hyxx", new OleDbParameter[] { SQLHelper.CreateParameter("hykh", id) });
 
         }
         public DataSet GetXfxxByKh(string kh)
         {
-            return SQLHelper.GetDataSet("select *from xfxx where hykh='" + kh + "'", "xfxx");
+            return SQLHelper.GetDataSet("select *from xfxx where hykh=?", "xfxx", new OleDbParameter[] { SQLHelper.CreateParameter("hykh", kh) });
         }
         public DataSet GetXfspById(string id)
         {
@@ -618,27 +605,14 @@ namespace DAL
         public void XfxxJckAdd(string id, string kh, string xfje, string bz, string xfrq)
         {
             StringBuilder str = new StringBuilder();
-            str.Append("insert into xfxx(id,hykh,xfje,bz,xfrq)values('");
-            str.Append(id);
-            str.Append("','");
-            str.Append(kh);
-            str.Append("','");
-            str.Append(xfje);
-            str.Append("','");
-            str.Append(bz);
-            str.Append("','");
-            str.Append(xfrq);
-            str.Append("')");
-            SQLHelper.GetCommand(str.ToString());
+            str.Append("insert into xfxx(id,hykh,xfje,bz,xfrq)values(?,?,?,?,?)");
+            SQLHelper.GetCommand(str.ToString(), new OleDbParameter[] { SQLHelper.CreateParameter("id", id),
+                SQLHelper.CreateParameter("hykh", kh), SQLHelper.CreateParameter("xfje", xfje),
+                SQLHelper.CreateParameter("bz", bz), SQLHelper.CreateParameter("xfrq", xfrq) });
             StringBuilder str1 = new StringBuilder();
-            str1.Append("update hyxx set knje=knje-");
-            str1.Append(xfje);
-            str1.Append(" ,hyje=hyje+");
-            str1.Append(xfje);
-            str1.Append(" where hykh='");
-            str1.Append(kh);
-            str1.Append("'");
-            SQLHelper.GetCommand(str1.ToString());
+            str1.Append("update hyxx set knje=knje-? ,hyje=hyje+? where hykh=?");
+            SQLHelper.GetCommand(str1.ToString(), new OleDbParameter[] { SQLHelper.CreateParameter("knje", xfje),
+                SQLHelper.CreateParameter("hyje", xfje), SQLHelper.CreateParameter("hykh", kh) });
         }
         public void YhkczjlAdd(string hykh, string jfje, string yhje, string jfrq, string czy, string qtbz, string sjjf, string xj)
         {
@@ -704,54 +678,36 @@ namespace DAL
         public void ZkkxfUpdate(string hykh, string xfje, string jf, string kid, string kmc)
         {
             StringBuilder str = new StringBuilder();
-            str.Append("update hyxx set hyje=hyje+");
-            str.Append(xfje);
-            str.Append(",hyjf=hyjf+");
-            str.Append(jf);
-            str.Append(",kmc='");
-            str.Append(kmc);
-            str.Append("' where hykh='");
-            str.Append(hykh);
-            str.Append("'");
-            SQLHelper.GetCommand(str.ToString());
+            str.Append("update hyxx set hyje=hyje+?,hyjf=hyjf+?,kmc=? where hykh=?");
+            SQLHelper.GetCommand(str.ToString(), new OleDbParameter[] { SQLHelper.CreateParameter("hyje", xfje),
+                SQLHelper.CreateParameter("hyjf", jf), SQLHelper.CreateParameter("kmc", kmc), SQLHelper.CreateParameter("hykh", hykh) });
             StringBuilder str1 = new StringBuilder();
-            str1.Append("update hyzkk set ljje=ljje+");
-            str1.Append(xfje);
-            str1.Append(",kid='");
-            str1.Append(kid);
-            str1.Append("' where hykh='");
-            str1.Append(hykh);
-            str1.Append("'");
-            SQLHelper.GetCommand(str1.ToString());
+            str1.Append("update hyzkk set ljje=ljje+?,kid=? where hykh=?");
+            SQLHelper.GetCommand(str1.ToString(), new OleDbParameter[] { SQLHelper.CreateParameter("ljje", xfje),
+                SQLHelper.CreateParameter("kid", kid), SQLHelper.CreateParameter("hykh", hykh) });
         }
         public DataSet GetDj(string jf)
         {
             StringBuilder str = new StringBuilder();
-            str.Append("select * from zkk where sx<=");
-            str.Append(jf);
-            str.Append(" and xx>=");
-            str.Append(jf);
-            return SQLHelper.GetDataSet(str.ToString(), "dj");
+            str.Append("select * from zkk where sx<=? and xx>=?");
+            return SQLHelper.GetDataSet(str.ToString(), "dj", new OleDbParameter[] { SQLHelper.CreateParameter("sx", jf), SQLHelper.CreateParameter("xx", jf) });
         }
         public void UpdateHyxx(string hykh, string hyje, string knje, string jf, string kmc)
         {
             StringBuilder str = new StringBuilder();
-            str.Append("update hyxx set hyje=hyje+");
-            str.Append(hyje);
-            str.Append(",knje=knje-");
-            str.Append(knje);
-            str.Append(",hyjf=hyjf+");
-            str.Append(jf);
+            List<OleDbParameter> parames = new List<OleDbParameter>();
+            str.Append("update hyxx set hyje=hyje+?,knje=knje-?,hyjf=hyjf+?");
+            parames.Add(SQLHelper.CreateParameter("hyje", hyje));
+            parames.Add(SQLHelper.CreateParameter("knje", knje));
+            parames.Add(SQLHelper.CreateParameter("hyjf", jf));
             if (kmc != "")
             {
-                str.Append(",kmc='");
-                str.Append(kmc);
-                str.Append("'");
+                str.Append(",kmc=?");
+                parames.Add(SQLHelper.CreateParameter("kmc", kmc));
             }
-            str.Append(" where hykh='");
-            str.Append(hykh);
-            str.Append("'");
-            SQLHelper.GetCommand(str.ToString());
+            str.Append(" where hykh=?");
+            parames.Add(SQLHelper.CreateParameter("hykh", hykh));
+            SQLHelper.GetCommand(str.ToString(), parames.ToArray());
         }
 
 
@@ -780,22 +736,16 @@ namespace DAL
         public void MemberUpdateJe(string hykh, string je)
         {
             StringBuilder str = new StringBuilder();
-            str.Append("update hyxx set knje=knje+");
-            str.Append(je);
-            str.Append(" where hykh='");
-            str.Append(hykh);
-            str.Append("'");
-            SQLHelper.GetCommand(str.ToString());
+            str.Append("update hyxx set knje=knje+? where hykh=?");
+            SQLHelper.GetCommand(str.ToString(), new OleDbParameter[] { SQLHelper.CreateParameter("knje", je), SQLHelper.CreateParameter("hykh", hykh) });
         }
         public void MemberCardGs(string hykh, int zt)
         {
             StringBuilder str = new StringBuilder();
             str.Append("update hyxx set zxzt=");
             str.Append(zt);
-            str.Append(" where hykh='");
-            str.Append(hykh);
-            str.Append("'");
-            SQLHelper.GetCommand(str.ToString());
+            str.Append(" where hykh=?");
+            SQLHelper.GetCommand(str.ToString(), new OleDbParameter[] { SQLHelper.CreateParameter("hykh", hykh) });
         }
 		#endregion  
 

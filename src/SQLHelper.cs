@@ -47,6 +47,7 @@ namespace DAL
             catch (Exception ex)
             {
                 myReader = null;
+                myConn.Close();
                 throw new Exception(ex.Message);
             }
             cmd.Dispose();
@@ -76,6 +77,7 @@ namespace DAL
             catch (Exception ex)
             {
                 myReader = null;
+                myConn.Close();
                 throw new Exception(ex.Message);
             }
             cmd.Dispose();
@@ -95,11 +97,17 @@ namespace DAL
             cmd.CommandType = CommandType.Text;
             OleDbDataAdapter da = new OleDbDataAdapter(strSQL, myConn);
             da.SelectCommand = cmd;
-            da.SelectCommand.ExecuteNonQuery();
-            da.Fill(ds, TableName);
-            da.Dispose();
-            cmd.Dispose();
-            myConn.Close();
+            try
+            {
+                da.SelectCommand.ExecuteNonQuery();
+                da.Fill(ds, TableName);
+            }
+            finally
+            {
+                da.Dispose();
+                cmd.Dispose();
+                myConn.Close();
+            }
 
             return ds;
         }
@@ -125,11 +133,17 @@ namespace DAL
             }
             OleDbDataAdapter da = new OleDbDataAdapter(strSQL, myConn);
             da.SelectCommand = cmd;
-            da.SelectCommand.ExecuteNonQuery();
-            da.Fill(ds, TableName);
-            da.Dispose();
-            cmd.Dispose();
-            myConn.Close();
+            try
+            {
+                da.SelectCommand.ExecuteNonQuery();
+                da.Fill(ds, TableName);
+            }
+            finally
+            {
+                da.Dispose();
+                cmd.Dispose();
+                myConn.Close();
+            }
 
             return ds;
         }
@@ -156,10 +170,16 @@ namespace DAL
             da.SelectCommand = cmd;
 
             DataSet objSet = new DataSet();
-            da.Fill(objSet, TableName);
-            da.Dispose();
-            cmd.Dispose();
-            myConn.Close();
+            try
+            {
+                da.Fill(objSet, TableName);
+            }
+            finally
+            {
+                da.Dispose();
+                cmd.Dispose();
+                myConn.Close();
+            }
 
             return objSet.Tables[TableName].Rows.Count;
         }
