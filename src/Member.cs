@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using System.Text;
-using System.Data.SqlClient;
 using DAL;
 namespace DAL
 {
