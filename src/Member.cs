@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using System.Text;
-using DAL;
 namespace DAL
 {
 	/// <summary>
@@ -11,7 +10,6 @@ namespace DAL
 	/// </summary>
 	public class Member
 	{
-		SQLHelper dal = new SQLHelper();
 		public Member()
 		{}
 		#region  BasicMethod
