@@ -726,9 +726,9 @@ namespace DAL
         public void XfxxDel(string id)
         {
             string str = "delete *from xfxx where id='" + id + "'";
-            SQLHelper.GetCommand(str.ToString());
+            SQLHelper.GetCommand(str);
             string str1 = "delete *from xfsp where xfid='" + id + "'";
-            SQLHelper.GetCommand(str1.ToString());
+            SQLHelper.GetCommand(str1);
         }
         public void MemberUpdateJe(string hykh, string je)
         {
